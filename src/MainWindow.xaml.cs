@@ -36,9 +36,9 @@ namespace ShortcutShow
                 i++;
         }
 
-        public void makeVisible(string a)
+        public void makeVisible(string text)
         {
-            label1.Content = a;
+            label1.Content = text;
             this.Visibility = Visibility.Visible;
             // Restarts the hide countdown, so repeated calls keep the window showing.
             i = 0;
