@@ -16,7 +16,7 @@ namespace ShortcutShow
 
         public string a { get; set; }
 
-        private int i = 0; 
+        private int ticks = 0; 
 
         public MainWindow()
         {
@@ -24,16 +24,16 @@ namespace ShortcutShow
         }
 
         /// <summary>
-        /// Runs every 500 ms. i counts ticks since the last makeVisible, so the window hides on the
+        /// Runs every 500 ms. ticks counts them since the last makeVisible, so the window hides on the
         /// third tick, which comes 1 to 1.5 s after the text was shown depending on the timer
         /// phase.
         /// </summary>
         private void dt_Tick(object sender, EventArgs e)
         {
-            if (i > 1)
+            if (ticks > 1)
                 this.Visibility = Visibility.Hidden;
             else
-                i++;
+                ticks++;
         }
 
         public void makeVisible(string text)
@@ -41,7 +41,7 @@ namespace ShortcutShow
             label1.Content = text;
             this.Visibility = Visibility.Visible;
             // Restarts the hide countdown, so repeated calls keep the window showing.
-            i = 0;
+            ticks = 0;
         }
 
         public void refreshSettings()
