@@ -75,9 +75,9 @@ namespace ShortcutShow
             System.Drawing.Color backColor = global::ShortcutShow.Properties.Settings.Default.BackColor;
             // Settings hold System.Drawing colors, so each channel, alpha included, is copied into
             // a WPF color.
-            this.Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(backColor.A, backColor.R, backColor.G, backColor.B)); ;
+            this.Background = new SolidColorBrush(System.Windows.Media.Color.FromArgb(backColor.A, backColor.R, backColor.G, backColor.B));
             System.Drawing.Color fontColor = global::ShortcutShow.Properties.Settings.Default.FontColor;
-            this.label1.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromArgb(fontColor.A, fontColor.R, fontColor.G, fontColor.B)); ;
+            this.label1.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromArgb(fontColor.A, fontColor.R, fontColor.G, fontColor.B));
 
         }
 
